@@ -1,4 +1,4 @@
-// The start: does Unity's part. Builds scene 0 in code, then runs frames from typed lines.
+// Does Unity's part: builds scene 0 in code, then runs frames from typed lines.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -15,8 +15,8 @@ public static class Game
         Start();
         string line;
         while ((line = Console.ReadLine()) != null) {
-            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            float[] numbers = words.Select(float.Parse).Concat(new float[5]).ToArray();
+            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var numbers = words.Select(float.Parse).Concat(new float[5]).ToArray();
             Run((int)numbers[0], numbers[1], numbers[2], words.Length > 3 ? new Vector3(numbers[3], numbers[4], 0) : null);
             foreach (var body in Engine.objects.Where(o => o.GetComponent<Rigidbody>() != null)) {
                 Console.WriteLine($"{body.name} {body.transform.position.x:0.##} {body.transform.position.y:0.##}");
@@ -27,11 +27,10 @@ public static class Game
 
     public static void Start() {
         Time.timeScale = 1;
-        bulletPrefab = Body("Bullet", 0.2f);
-        bulletPrefab.AddComponent<Bullet>();
-        asteroidPrefab = Body("Asteroid", 1);
-        asteroidPrefab.AddComponent<Asteroid>();
-        SceneManager.scenes = new Action[] { BuildScene };
+        bulletPrefab = Body<Bullet>("Bullet", 0.2f);
+        asteroidPrefab = Body<Asteroid>("Asteroid", 1);
+        SceneManager.scenes = [BuildScene];
+        // Loading the scene clears the prefabs out of it.
         SceneManager.LoadScene(0);
     }
 
@@ -44,24 +43,21 @@ public static class Game
     }
 
     static void BuildScene() {
-        var camera = new GameObject("Main Camera");
-        camera.transform.position = new Vector3(0, 0, -10);
-        camera.AddComponent<Camera>();
-        var ship = Body("Ship", 1);
-        ship.AddComponent<Ship>().bulletPrefab = bulletPrefab;
+        new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+        var ship = Body<Ship>("Ship", 1);
+        ship.GetComponent<Ship>().bulletPrefab = bulletPrefab;
         var scores = ship.AddComponent<Scores>();
-        texts = new[] { new Text(), new Text(), new Text() };
+        texts = [new(), new(), new()];
         (scores.shipPrefab, scores.asteroidPrefab) = (ship, asteroidPrefab);
         (scores.currentDisplay, scores.highDisplay, scores.milestoneDisplay) = (texts[0], texts[1], texts[2]);
-        var spawner = new GameObject("Asteroid_Spawner");
-        spawner.AddComponent<Asteroid_Spawner>().asteroidPrefab = asteroidPrefab;
-        Engine.objects.AddRange(new[] { camera, ship, spawner });
+        new GameObject("Asteroid_Spawner").AddComponent<Asteroid_Spawner>().asteroidPrefab = asteroidPrefab;
     }
 
-    static GameObject Body(string name, float size) {
+    static GameObject Body<T>(string name, float size) where T : Component, new() {
         var body = new GameObject(name);
         body.transform.localScale = Vector3.one * size;
         body.AddComponent<Rigidbody>();
+        body.AddComponent<T>();
         body.AddComponent<ScreenWrap>();
         return body;
     }

@@ -1,9 +1,10 @@
-// Stand-in for Unity: the scene and its frame loop.
-using System;
+// Stand-in for Unity: the frame loop, time, input and saved preferences.
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine;
 
@@ -24,9 +25,8 @@ public static class Engine
         }
         Collide();
         Broadcast("Update");
-        coroutines.RemoveAll(coroutine => !objects.Contains(coroutine.Item1.gameObject));
         foreach (var (owner, routine) in coroutines.ToArray()) {
-            if ((!(routine.Current is WaitForSeconds wait) || wait.done()) && !routine.MoveNext()) {
+            if (!objects.Contains(owner.gameObject) || routine.Current is not WaitForSeconds { done: false } && !routine.MoveNext()) {
                 coroutines.Remove((owner, routine));
             }
         }
@@ -61,17 +61,53 @@ public static class Engine
 
 public class WaitForSeconds
 {
-    internal Func<bool> done;
+    float until;
 
-    public WaitForSeconds(float seconds) : this(seconds, () => Time.time) { }
+    public WaitForSeconds(float seconds) => until = now + seconds;
 
-    protected WaitForSeconds(float seconds, Func<float> clock) {
-        float until = clock() + seconds;
-        done = () => clock() >= until;
-    }
+    protected virtual float now => Time.time;
+
+    internal bool done => now >= until;
 }
 
 public class WaitForSecondsRealtime : WaitForSeconds
 {
-    public WaitForSecondsRealtime(float seconds) : base(seconds, () => Time.realtimeSinceStartup) { }
+    public WaitForSecondsRealtime(float seconds) : base(seconds) { }
+
+    protected override float now => Time.realtimeSinceStartup;
+}
+
+public static class Time
+{
+    public static float time, timeScale = 1, realtimeSinceStartup;
+}
+
+public static class Input
+{
+    public static float horizontal, vertical;
+    public static bool leftClick;
+    public static Vector3 mousePosition;
+
+    public static float GetAxis(string axis) => axis == "Horizontal" ? horizontal : vertical;
+
+    public static bool GetMouseButtonDown(int button) => button == 0 && leftClick;
+}
+
+public static class PlayerPrefs
+{
+    static string path;
+    static Dictionary<string, int> values;
+
+    public static void Load(string file) {
+        path = file;
+        values = File.Exists(file) ? JsonSerializer.Deserialize<Dictionary<string, int>>(File.ReadAllText(file)) : new();
+    }
+
+    public static bool HasKey(string key) => values.ContainsKey(key);
+
+    public static int GetInt(string key) => values[key];
+
+    public static void SetInt(string key, int value) => values[key] = value;
+
+    public static void Save() => File.WriteAllText(path, JsonSerializer.Serialize(values));
 }

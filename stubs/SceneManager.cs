@@ -1,4 +1,4 @@
-// Stand-in for Unity: scene loading; the start registers how each scene is built.
+// Stand-in for Unity: scene loading.
 using System;
 
 namespace UnityEngine.SceneManagement;

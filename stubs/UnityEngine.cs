@@ -1,4 +1,4 @@
-// Stand-in for Unity: objects and components.
+// Stand-in for Unity: objects, components, vectors and randomness.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,15 +8,11 @@ namespace UnityEngine;
 
 public class Object
 {
-    public static GameObject Instantiate(GameObject original) {
-        var copy = new GameObject(original.name);
-        copy.components = original.components.Select(component => component.CopyTo(copy)).ToList();
-        Engine.objects.Add(copy);
-        return copy;
-    }
+    public static GameObject Instantiate(GameObject original) => Instantiate(original, original.transform.position, Quaternion.identity);
 
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
-        var copy = Instantiate(original);
+        var copy = new GameObject(original.name);
+        copy.components = original.components.Select(component => component.CopyTo(copy)).ToList();
         copy.transform.position = position;
         return copy;
     }
@@ -32,6 +28,7 @@ public class GameObject : Object
     public GameObject(string name) {
         this.name = name;
         AddComponent<Transform>();
+        Engine.objects.Add(this);
     }
 
     public Transform transform => GetComponent<Transform>();
@@ -67,7 +64,7 @@ public class Component : Object
 public class Transform : Component
 {
     public Vector3 position;
-    public Vector3 localScale = Vector3.one;
+    public Vector3 localScale;
 }
 
 public class MonoBehaviour : Component
@@ -102,4 +99,47 @@ public class HeaderAttribute : Attribute
 public class RequireComponentAttribute : Attribute
 {
     public RequireComponentAttribute(Type type) { }
+}
+
+public struct Vector3
+{
+    public static Vector3 one = new(1, 1, 1);
+    public float x, y, z;
+
+    public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+
+    public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
+
+    public Vector3 normalized => magnitude > 0 ? this * (1 / magnitude) : this;
+
+    public void Normalize() => this = normalized;
+
+    public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+
+    public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
+
+    public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+}
+
+public struct Quaternion
+{
+    public static Quaternion identity;
+}
+
+public static class Random
+{
+    static System.Random random = new();
+
+    public static Vector3 insideUnitCircle => Inside(false);
+
+    public static Vector3 onUnitSphere => Inside(true).normalized;
+
+    public static int Range(int min, int max) => random.Next(min, max);
+
+    static Vector3 Inside(bool sphere) {
+        var point = new Vector3(Value(), Value(), sphere ? Value() : 0);
+        return point.magnitude > 1 ? Inside(sphere) : point;
+    }
+
+    static float Value() => random.NextSingle() * 2 - 1;
 }
