@@ -16,8 +16,7 @@ public class Asteroid : MonoBehaviour
 
     void Start() {
         ship = GameObject.Find("Ship");
-        float _baseSize = size * baseSize;
-        transform.localScale = Vector3.one * _baseSize;
+        transform.localScale = Vector3.one * (size * baseSize);
 
         Vector3 vel = Random.insideUnitCircle;
         if (vel.magnitude < 0.5f) {
@@ -26,8 +25,7 @@ public class Asteroid : MonoBehaviour
         vel *= (baseSpeed / size);
         Rigidbody rigid = GetComponent<Rigidbody>();
         rigid.velocity = vel;
-        Vector3 rotation = Random.onUnitSphere * 5f;
-        rigid.angularVelocity = rotation;
+        rigid.angularVelocity = Random.onUnitSphere * 5f;
     }
 
     void OnCollisionEnter(Collision collision) {
