@@ -18,7 +18,7 @@ public class Asteroid_Spawner : MonoBehaviour
         while (true) {
             yield return new WaitForSeconds(delay);
             Vector3 pos = new Vector3(Random.Range(-16, 16), -9f, 0f);
-            GameObject aster = Instantiate(asteroidPrefab, pos, Quaternion.identity);
+            Instantiate(asteroidPrefab, pos, Quaternion.identity);
         }
     }
 }
