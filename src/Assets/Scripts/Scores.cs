@@ -31,8 +31,7 @@ public class Scores : MonoBehaviour
 
     void Update() {
         currentScore = shipPrefab.GetComponent<Ship>().score;
-        string currentScoreString = currentScore.ToString();
-        currentDisplay.text = "Current Score: " + currentScoreString;
+        currentDisplay.text = "Current Score: " + currentScore.ToString();
         if (currentScore > savedHighScore) {
             savedHighScore = currentScore;
             PlayerPrefs.SetInt("highScore", savedHighScore);
