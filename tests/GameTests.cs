@@ -46,7 +46,7 @@ public class GameTests
     public void Spawn() {
         Run(255);
         var asteroid = All<Asteroid>().Single();
-        Assert.Equal((3, 1.5f), (asteroid.size, asteroid.transform.localScale.x));
+        Assert.Equal((3, 1.5f, 9f), (asteroid.size, asteroid.transform.localScale.x, System.MathF.Round(System.MathF.Abs(asteroid.transform.position.y))));
         Object.Destroy(asteroid.gameObject);
         Run(250);
         Assert.Single(All<Asteroid>());
